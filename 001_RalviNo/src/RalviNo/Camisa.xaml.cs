@@ -1,6 +1,7 @@
 using MarcTron.Plugin;
 using MarcTron.Plugin.Controls;
 using Plugin.Screenshot;
+using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -363,6 +364,14 @@ namespace RalviNo
             Btn_Save.IsVisible= false;
             Btn_Share.IsVisible= false;
             Btn_Voltar.IsVisible = false;
+        }
+
+        /// <summary>
+        /// Like Menu's buttons, this replaces MainPage, so the season's menu is built anew.
+        /// </summary>
+        private void Btn_Voltar_Clicked(object sender, EventArgs e)
+        {
+            Application.Current.MainPage = new Menu(ano);
         }
     }
 }
