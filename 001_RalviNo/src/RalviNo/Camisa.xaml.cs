@@ -1,7 +1,9 @@
 using MarcTron.Plugin;
 using MarcTron.Plugin.Controls;
 using Plugin.Screenshot;
+using RalviNo.Services;
 using System;
+using System.IO;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -364,6 +366,48 @@ namespace RalviNo
             Btn_Save.IsVisible= false;
             Btn_Share.IsVisible= false;
             Btn_Voltar.IsVisible = false;
+        }
+
+        /// <summary>
+        /// Refused storage, the page stays as it is. Granted, the picture goes to the gallery under
+        /// a name holding the season, the kit and the time to the millisecond, so no other save
+        /// takes it.
+        /// </summary>
+        private async void Btn_Save_Clicked(object sender, EventArgs e)
+        {
+            if (!await DependencyService.Get<IPermissionService>().RequestStoragePermissions())
+                return;
+
+            PreparaPrint();
+            var imagem = DependencyService.Get<IImageService>();
+            await imagem.SaveImageToGallery(await imagem.CaptureScreenshotAsync(), NomeArquivo());
+            await imagem.AtualizaGaleria();
+            VoltaAoMenu();
+        }
+
+        private async void Btn_Share_Clicked(object sender, EventArgs e)
+        {
+            PreparaPrint();
+            var imagem = DependencyService.Get<IImageService>();
+            var caminho = Path.Combine(Path.GetTempPath(), NomeArquivo());
+            File.WriteAllBytes(caminho, await imagem.CaptureScreenshotAsync());
+            await imagem.ShareImage(caminho, "image/png");
+            VoltaAoMenu();
+        }
+
+        private string NomeArquivo()
+        {
+            return $"RalviNo_{ano}_{tipo}_{DateTime.Now:yyyyMMdd_HHmmssfff}.png";
+        }
+
+        /// <summary>
+        /// After a capture PreparaPrint has hidden the buttons and nothing shows them again, so
+        /// the interstitial MontaTela loaded is shown and the season's menu takes the page's place.
+        /// </summary>
+        private void VoltaAoMenu()
+        {
+            CrossMTAdmob.Current.ShowInterstitial();
+            Application.Current.MainPage = new Menu(ano);
         }
 
         /// <summary>
