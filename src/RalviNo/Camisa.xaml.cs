@@ -19,8 +19,8 @@ namespace RalviNo
         /// </summary>
         private int ano;
         /// <summary>
-        /// Only read again by PreparaPrint for 2019, the one season whose kits do not share
-        /// controls.
+        /// Read again by PreparaPrint for 2019, the one season whose kits do not share controls,
+        /// and by NomeArquivo for the picture's name.
         /// </summary>
         private int tipo;
 

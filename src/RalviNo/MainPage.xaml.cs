@@ -6,7 +6,7 @@ namespace RalviNo
     public partial class MainPage : ContentPage
     {
         /// <summary>
-        /// Start page listing one button per season kit; each handler shows an interstitial and
+        /// Start page listing one button per season; each handler shows an interstitial and
         /// then replaces the whole MainPage with that season's Menu, so there is no back stack to
         /// return here.
         /// </summary>
